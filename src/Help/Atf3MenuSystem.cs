@@ -1,0 +1,12 @@
+namespace Home.Editors.Help
+{
+    /// <summary>
+    /// Declares no members of its own; this is the class MenuSystemType.Atf3 selects.
+    /// </summary>
+    public class Atf3MenuSystem : IMenu
+    {
+        public Atf3MenuSystem()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Home.Editors.Help
+{
+    public enum MenuSystemType
+    {
+        WinForms = 0,
+        Atf,
+        Atf3,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Home.Editors.PropertyGridUtils
+{
+    public interface IPropertyDescriptionLocaliser
+    {
+        string Localise(string token);
+    }
+}
