@@ -2,8 +2,7 @@ namespace Home.Editors.Help
 {
     public interface IMenuItem
     {
-        string Name { get; set; }
+        string Name { get; }
         object Key { get; }
-        IMenuItem CreateMenuItem(string name, string url);
     }
 }
