@@ -117,10 +117,8 @@ namespace Home.Editors.Help
             // used instead of the menu's own name.
             if (ctrContext is ToolStripDropDownMenu)
             {
-                Point p1 = Cursor.Position;
-                // Moves the point up by the screen height outside the working area at the bottom,
-                // e.g. up 40 pixels for a 40-pixel taskbar.
-                p1.Y = p1.Y - (Screen.PrimaryScreen.Bounds.Bottom - Screen.PrimaryScreen.WorkingArea.Bottom);
+                // GetItemAt takes a point in the menu's own coordinates.
+                Point p1 = ctrContext.PointToClient(Cursor.Position);
 
                 ToolStripItem item = ((ToolStripDropDownMenu)ctrContext).GetItemAt(p1);
                 if (item != null)

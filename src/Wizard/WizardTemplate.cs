@@ -14,7 +14,9 @@ namespace Home.Editors.Wizard
             m_buttonPanel.Dock = DockStyle.Bottom;
             m_buttonPanel.AutoSize = true;
             m_buttonPanel.FlowDirection = FlowDirection.RightToLeft;
+            m_nextButton.Name = "nextButton";
             m_nextButton.Text = "Next >";
+            m_previousButton.Name = "previousButton";
             m_previousButton.Text = "< Previous";
             m_buttonPanel.Controls.Add(m_nextButton);
             m_buttonPanel.Controls.Add(m_previousButton);
