@@ -21,7 +21,7 @@ namespace Home.Editors
             }
             set
             {
-                m_wholeText = value;                
+                m_wholeText = value ?? string.Empty;
                 base.Text = CalculateEllipsis(m_wholeText);                
             }
         }

@@ -97,6 +97,7 @@ namespace Home.Editors
 
                 // get the selected value from the list box and store it in the PropertyGrid
                 int selectedIndex = listBox.SelectedIndex;
+                listBox.Dispose();
                 // -1 means nothing was chosen, and the original value is returned unchanged.
                 if (selectedIndex >= 0)
                 {
@@ -139,7 +140,7 @@ namespace Home.Editors
                     string[] s = param.Split(new char[] {';'}, StringSplitOptions.RemoveEmptyEntries );
                     names.Add(s[0]);
                     string valstr = s.Length > 1 ? s[1] : s[0];
-                    float val = float.Parse(valstr);
+                    float val = float.Parse(valstr, System.Globalization.CultureInfo.InvariantCulture);
                     values.Add(val);
                 }
                 DefineEnum(names.ToArray(), values.ToArray());
@@ -148,8 +149,8 @@ namespace Home.Editors
 
         #endregion
 
-        private string[] m_names;
-        private float[] m_values;
+        private string[] m_names = new string[0];
+        private float[] m_values = new float[0];
         private IWindowsFormsEditorService m_editorService;
     }
 }

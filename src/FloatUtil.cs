@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows;
 
 namespace Home.Editors
@@ -26,9 +27,9 @@ namespace Home.Editors
                 string[] s = enumDefinitions[i].Split('=');
                 names[i] = s[0];
                 if (s.Length > 1)
-                    val = float.Parse(s[1]);
+                    val = float.Parse(s[1], CultureInfo.InvariantCulture);
                 else
-                    val = float.Parse(s[0]);
+                    val = float.Parse(s[0], CultureInfo.InvariantCulture);
                 values[i] = val;
            }
         }
@@ -47,9 +48,9 @@ namespace Home.Editors
                 string[] s = flagDefinitions[i].Split('=');
                 names[i] = s[0];
                 if (s.Length > 1)
-                    flagVal = float.Parse(s[1]);
+                    flagVal = float.Parse(s[1], CultureInfo.InvariantCulture);
                 else
-                    flagVal = float.Parse(s[0]);
+                    flagVal = float.Parse(s[0], CultureInfo.InvariantCulture);
                 values[i] = flagVal;
             }
         }

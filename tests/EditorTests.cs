@@ -18,6 +18,9 @@ namespace Home.Editors.Tests
                 Assert.True(box.Text == text || box.Text.EndsWith("..."));
                 box.Width = 2000;
                 Assert.Equal(text, box.Text);
+                box.Text = null;
+                box.Width = 40;
+                Assert.Equal("", box.Text);
             }
         }
 

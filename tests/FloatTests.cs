@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Threading;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using Xunit;
@@ -98,6 +100,32 @@ namespace Home.Editors.Tests
             Picker picker = new Picker();
             Assert.Equal(7f, editor.EditValue(null, picker, 7f));
             Assert.Equal(-1, picker.Preselected);
+            FloatUITypeEditor empty = new FloatUITypeEditor();
+            empty.Initialize(new string[0]);
+            Assert.Equal(7f, empty.EditValue(null, picker, 7f));
+        }
+
+        [Fact]
+        public void ADecimalPointReadsTheSameInACommaCulture()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                FloatUITypeEditor editor = new FloatUITypeEditor();
+                editor.Initialize(new[] { "Half;0.5" });
+                Assert.Equal(0.5f, editor.EditValue(null, new Picker { Pick = 0 }, 0f));
+                string[] names;
+                float[] values;
+                FloatUtil.ParseEnumDefinitions(new[] { "Half=0.5" }, out names, out values);
+                Assert.Equal(new[] { 0.5f }, values);
+                FloatUtil.ParseFlagDefinitions(new[] { "Half=0.5" }, out names, out values);
+                Assert.Equal(new[] { 0.5f }, values);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
     }
 }

@@ -36,6 +36,9 @@ namespace Home.Editors.Tests
             {
                 Assert.True(Press(box, Keys.F1));
             }
+            // A window with no managed control, as FromHandle sees it, opens nothing.
+            Message native = Message.Create(IntPtr.Zero, 0x0100, (IntPtr)Keys.F1, IntPtr.Zero);
+            Assert.True(Application.FilterMessage(ref native));
             Assert.Equal(new[] { "box" }, HelpPages.TakeOpened());
         }
 
@@ -156,6 +159,7 @@ namespace Home.Editors.Tests
             Assert.Equal(new[] { "Page", "A" }, Texts(help));
             ToolStripMenuItem a = (ToolStripMenuItem)help.DropDownItems["A"];
             Assert.Equal(new[] { "B" }, Texts(a));
+            a.PerformClick();
             a.DropDownItems["B"].PerformClick();
             Assert.Equal(new[] { "b" }, HelpPages.TakeOpened());
         }

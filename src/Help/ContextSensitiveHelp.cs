@@ -113,6 +113,11 @@ namespace Home.Editors.Help
         public string findRealControlName(Control ctrContext)
         {
             string name = String.Empty;
+            // A window with no managed control has no name.
+            if (ctrContext == null)
+            {
+                return name;
+            }
             // A drop-down menu is a single window, so the name of the item under the cursor is
             // used instead of the menu's own name.
             if (ctrContext is ToolStripDropDownMenu)

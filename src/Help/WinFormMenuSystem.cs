@@ -67,18 +67,17 @@ namespace Home.Editors.Help
                 {
                     ToolStripMenuItem toolMenu = new ToolStripMenuItem(subMenu);
                     toolMenu.Name = subMenu;
-                    // Every level created here gets a click handler for this url, intermediate
-                    // levels included. A reused level keeps the handler it already has.
-                    toolMenu.Click +=
-                     delegate(object sender, EventArgs e)
-                     { 
-                            string fullUrl = url.Replace("[HDKWIKIROOT]", Core.Config.Instance.WikiUrlRoot);
-                            System.Diagnostics.Process.Start(fullUrl); 
-                     };
                     lastMenuItem.DropDownItems.Add(toolMenu);
                     lastMenuItem = toolMenu;
                 }
             }
+            // Only the entry's own item, the last level, opens this url; the levels above it open nothing.
+            lastMenuItem.Click +=
+             delegate(object sender, EventArgs e)
+             { 
+                    string fullUrl = url.Replace("[HDKWIKIROOT]", Core.Config.Instance.WikiUrlRoot);
+                    System.Diagnostics.Process.Start(fullUrl); 
+             };
 
             // Always returns null; callers get no item back.
             return null;
