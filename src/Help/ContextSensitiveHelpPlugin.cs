@@ -11,13 +11,13 @@ namespace Home.Editors.Help
     /// </summary>
     public class ContextSensitiveHelpPlugin : IPlugin
     {
-        private bool m_isInitalized = false;
+        private bool m_isInitialized = false;
         private MessageFilter oFilter;
 
         /// <returns>was the IPlugin initialised correctly</returns>
         public bool Initialized
         {
-            get { return m_isInitalized; }
+            get { return m_isInitialized; }
         }
 
         public void TryLoadHelpForNamedControl(string name)
@@ -32,8 +32,8 @@ namespace Home.Editors.Help
             oFilter = new MessageFilter();
             Application.AddMessageFilter(oFilter);
 
-            m_isInitalized = true;
-            return m_isInitalized;
+            m_isInitialized = true;
+            return m_isInitialized;
         }
     }
 }
